@@ -14,37 +14,37 @@ static class JavaLibrary {
 
 	public static void Define ()
 	{
-		var obj = Vm.Define ("java/lang/Object", null);
+		var obj = Vm.DefineClass ("java/lang/Object", null);
 		obj.Methods ["<init>.()V"] = (s, a) => null;
 		obj.Methods ["toString.()Ljava/lang/String;"] = (s, a) => s.Class.Name.Replace ('/', '.') + "@" + s.Id.ToString ("x");
-		Vm.Define ("java/lang/String", obj);
-		Vm.Define ("java/lang/Class", obj);
+		Vm.DefineClass ("java/lang/String", obj);
+		Vm.DefineClass ("java/lang/Class", obj);
 
-		var throwable = Vm.Define ("java/lang/Throwable", obj);
+		var throwable = Vm.DefineClass ("java/lang/Throwable", obj);
 		throwable.Methods ["<init>.(Ljava/lang/String;)V"] = (s, a) => s ["message"] = a [0];
 		throwable.Methods ["getMessage.()Ljava/lang/String;"] = (s, a) => s ["message"];
 		throwable.Methods ["toString.()Ljava/lang/String;"] = (s, a) => s.Class.Name.Replace ('/', '.') + (s ["message"] is string m ? ": " + m : "");
 		foreach (var name in new [] { "IllegalArgumentException", "NullPointerException", "AbstractMethodError", "NoSuchMethodError", "NoSuchFieldError", "NoClassDefFoundError", "InstantiationException" })
-			Vm.Define ("java/lang/" + name, throwable);
+			Vm.DefineClass ("java/lang/" + name, throwable);
 
-		var javaEnum = Vm.Define ("java/lang/Enum", obj);
+		var javaEnum = Vm.DefineClass ("java/lang/Enum", obj);
 		javaEnum.Methods ["name.()Ljava/lang/String;"] = (s, a) => s ["name"];
 		javaEnum.Methods ["ordinal.()I"] = (s, a) => s ["ordinal"];
 		javaEnum.Methods ["toString.()Ljava/lang/String;"] = (s, a) => s ["name"];
 
-		var view = Vm.Define ("android/view/View", obj);
+		var view = Vm.DefineClass ("android/view/View", obj);
 		view.Methods ["layout.(IIII)V"] = (s, a) => {
 			s ["width"] = (int) a [2]! - (int) a [0]!;
 			s ["height"] = (int) a [3]! - (int) a [1]!;
 			return null;
 		};
-		var frameLayout = Vm.Define ("android/widget/FrameLayout", view);
+		var frameLayout = Vm.DefineClass ("android/widget/FrameLayout", view);
 
-		var bitmap = Vm.Define ("android/graphics/Bitmap", obj);
+		var bitmap = Vm.DefineClass ("android/graphics/Bitmap", obj);
 		bitmap.Methods ["getWidth.()I"] = (s, a) => s ["width"];
 		bitmap.Methods ["getHeight.()I"] = (s, a) => s ["height"];
 
-		var location = Vm.Define ("android/location/Location", obj);
+		var location = Vm.DefineClass ("android/location/Location", obj);
 		location.Methods ["<init>.(Ljava/lang/String;)V"] = (s, a) => {
 			s ["provider"] = a [0];
 			s ["latitude"] = s ["longitude"] = 0.0;
@@ -55,22 +55,21 @@ static class JavaLibrary {
 		location.Methods ["getLongitude.()D"] = (s, a) => s ["longitude"];
 		location.Methods ["setLongitude.(D)V"] = (s, a) => s ["longitude"] = a [0];
 
-		var viewPort = Vm.Define ("androidx/camera/core/ViewPort", obj);
+		var viewPort = Vm.DefineClass ("androidx/camera/core/ViewPort", obj);
 		viewPort.Methods ["getRotation.()I"] = (s, a) => s ["rotation"];
-		var meteringPointFactory = Vm.Define ("androidx/camera/core/MeteringPointFactory", obj);
-		var surfaceProvider = Vm.Define ("androidx/camera/core/Preview$SurfaceProvider", null);
-		var liveData = Vm.Define ("androidx/lifecycle/LiveData", obj);
-		var outputTransform = Vm.Define ("androidx/camera/view/transform/OutputTransform", obj);
+		var meteringPointFactory = Vm.DefineClass ("androidx/camera/core/MeteringPointFactory", obj);
+		var surfaceProvider = Vm.DefineClass ("androidx/camera/core/Preview$SurfaceProvider", null);
+		var liveData = Vm.DefineClass ("androidx/lifecycle/LiveData", obj);
+		var outputTransform = Vm.DefineClass ("androidx/camera/view/transform/OutputTransform", obj);
 
-		var controller = Vm.Define ("androidx/camera/view/CameraController", obj);
-		Vm.Define ("androidx/camera/view/LifecycleCameraController", controller).Methods ["<init>.()V"] = (s, a) => null;
+		Vm.DefineClass ("androidx/camera/view/CameraController", obj);
 
 		var scaleType = DefineEnum (Preview + "$ScaleType", "FILL_START", "FILL_CENTER", "FILL_END", "FIT_START", "FIT_CENTER", "FIT_END");
 		var mode = DefineEnum (Preview + "$ImplementationMode", "PERFORMANCE", "COMPATIBLE");
 
 		// PreviewView as the layout inflater makes it, with no size until the host lays it out.
-		var preview = Vm.Define (Preview, frameLayout);
-		var previewSurfaceProvider = Vm.Define (Preview + "$1", obj, surfaceProvider);
+		var preview = Vm.DefineClass (Preview, frameLayout);
+		var previewSurfaceProvider = Vm.DefineClass (Preview + "$1", obj, surfaceProvider);
 		preview.Methods ["<init>.()V"] = (s, a) => {
 			s ["width"] = s ["height"] = 0;
 			s ["scaleType"] = scaleType.StaticFields ["FILL_CENTER.L" + scaleType.Name + ";"];
@@ -108,11 +107,11 @@ static class JavaLibrary {
 		preview.Methods ["getViewPort.(I)Landroidx/camera/core/ViewPort;"] = (s, a) => NewViewPort (s, (int) a [0]!);
 
 		// Recording metadata: an abstract Metadata and Builder, and the Java builder builder() returns.
-		var metadata = Vm.Define (Video + "Metadata", obj);
-		var builder = Vm.Define (Video + "Metadata$Builder", obj);
-		var javaMetadata = Vm.Define (Video + "Metadata$Built", metadata);
+		var metadata = Vm.DefineClass (Video + "Metadata", obj);
+		var builder = Vm.DefineClass (Video + "Metadata$Builder", obj);
+		var javaMetadata = Vm.DefineClass (Video + "Metadata$Built", metadata);
 		javaMetadata.Methods ["getLocation.()Landroid/location/Location;"] = (s, a) => s ["location"];
-		var javaBuilder = Vm.Define (Video + "Metadata$Builder$Java", builder);
+		var javaBuilder = Vm.DefineClass (Video + "Metadata$Builder$Java", builder);
 		javaBuilder.Methods ["setLocation.(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;"] = (s, a) => {
 			s ["location"] = a [0];
 			return s;
@@ -124,11 +123,11 @@ static class JavaLibrary {
 		};
 		metadata.Statics ["builder.()Landroidx/camera/view/video/Metadata$Builder;"] = a => new JObject (javaBuilder);
 
-		var callback = Vm.Define (Video + "OnVideoSavedCallback", null);
-		Vm.Define (Video + "OutputFileResults", obj).Methods ["<init>.()V"] = (s, a) => null;
+		var callback = Vm.DefineClass (Video + "OnVideoSavedCallback", null);
+		Vm.DefineClass (Video + "OutputFileResults", obj).Methods ["<init>.()V"] = (s, a) => null;
 
 		// An app's Java callback: toString lists the calls it has received.
-		var recording = Vm.Define ("com/example/app/RecordingCallback", obj, callback);
+		var recording = Vm.DefineClass ("com/example/app/RecordingCallback", obj, callback);
 		recording.Methods ["<init>.()V"] = (s, a) => s ["calls"] = "";
 		recording.Methods ["onError.(ILjava/lang/String;Ljava/lang/Throwable;)V"] = (s, a) => s ["calls"] += $"onError({a [0]}, {a [1] ?? "null"}, {Str (a [2])});";
 		recording.Methods ["onVideoSaved.(Landroidx/camera/view/video/OutputFileResults;)V"] = (s, a) => s ["calls"] += $"onVideoSaved({Str (a [0])});";
@@ -146,7 +145,7 @@ static class JavaLibrary {
 	/// <summary>A Java enum with its constants in declaration order, valueOf and values.</summary>
 	static JClass DefineEnum (string name, params string [] constants)
 	{
-		var c = Vm.Define (name, Vm.FindClass ("java/lang/Enum"));
+		var c = Vm.DefineClass (name, Vm.FindClass ("java/lang/Enum"));
 		var values = new object? [constants.Length];
 		for (int i = 0; i < constants.Length; i++) {
 			var e = new JObject (c);

@@ -62,7 +62,7 @@ public static class Vm {
 
 	static Vm () => JavaLibrary.Define ();
 
-	public static JClass Define (string name, JClass? super, params JClass [] interfaces)
+	public static JClass DefineClass (string name, JClass? super, params JClass [] interfaces)
 	{
 		var c = new JClass (name, super);
 		c.Interfaces.AddRange (interfaces);
