@@ -1,16 +1,14 @@
 /*
  * Stand-in for the Java classes running in the simulated JVM: the java.lang and Android
  * framework classes the binding touches, the androidx camera-view Java library it wraps (written
- * from the binding's callers), and one Java class of an app, a saved-video callback that records
- * the calls it receives.
+ * from the binding's callers). An app's own Java classes are declared by the app through
+ * Vm.DefineClass.
  */
 namespace Stubs;
 
 static class JavaLibrary {
 	const string Preview = "androidx/camera/view/PreviewView";
 	const string Video = "androidx/camera/view/video/";
-
-	static string Str (object? o) => o == null ? "null" : (string) Vm.Invoke (o, "toString.()Ljava/lang/String;")!;
 
 	public static void Define ()
 	{
@@ -123,15 +121,8 @@ static class JavaLibrary {
 		};
 		metadata.Statics ["builder.()Landroidx/camera/view/video/Metadata$Builder;"] = a => new JObject (javaBuilder);
 
-		var callback = Vm.DefineClass (Video + "OnVideoSavedCallback", null);
+		Vm.DefineClass (Video + "OnVideoSavedCallback", null);
 		Vm.DefineClass (Video + "OutputFileResults", obj).Methods ["<init>.()V"] = (s, a) => null;
-
-		// An app's Java callback: toString lists the calls it has received.
-		var recording = Vm.DefineClass ("com/example/app/RecordingCallback", obj, callback);
-		recording.Methods ["<init>.()V"] = (s, a) => s ["calls"] = "";
-		recording.Methods ["onError.(ILjava/lang/String;Ljava/lang/Throwable;)V"] = (s, a) => s ["calls"] += $"onError({a [0]}, {a [1] ?? "null"}, {Str (a [2])});";
-		recording.Methods ["onVideoSaved.(Landroidx/camera/view/video/OutputFileResults;)V"] = (s, a) => s ["calls"] += $"onVideoSaved({Str (a [0])});";
-		recording.Methods ["toString.()Ljava/lang/String;"] = (s, a) => s ["calls"];
 	}
 
 	static bool LaidOut (JObject view) => (int) view ["width"]! > 0 && (int) view ["height"]! > 0;
