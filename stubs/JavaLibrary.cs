@@ -22,12 +22,10 @@ static class JavaLibrary {
 		throwable.Methods ["<init>.(Ljava/lang/String;)V"] = (s, a) => s ["message"] = a [0];
 		throwable.Methods ["getMessage.()Ljava/lang/String;"] = (s, a) => s ["message"];
 		throwable.Methods ["toString.()Ljava/lang/String;"] = (s, a) => s.Class.Name.Replace ('/', '.') + (s ["message"] is string m ? ": " + m : "");
-		foreach (var name in new [] { "IllegalArgumentException", "NullPointerException", "AbstractMethodError", "NoSuchMethodError", "NoSuchFieldError", "NoClassDefFoundError", "InstantiationException" })
+		foreach (var name in new [] { "IllegalArgumentException", "NullPointerException", "AbstractMethodError", "NoSuchMethodError", "NoSuchFieldError", "NoClassDefFoundError" })
 			Vm.DefineClass ("java/lang/" + name, throwable);
 
 		var javaEnum = Vm.DefineClass ("java/lang/Enum", obj);
-		javaEnum.Methods ["name.()Ljava/lang/String;"] = (s, a) => s ["name"];
-		javaEnum.Methods ["ordinal.()I"] = (s, a) => s ["ordinal"];
 		javaEnum.Methods ["toString.()Ljava/lang/String;"] = (s, a) => s ["name"];
 
 		var view = Vm.DefineClass ("android/view/View", obj);
