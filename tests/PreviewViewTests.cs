@@ -4,7 +4,6 @@
  * layout inflater would, wraps its handle and, where needed, lays it out.
  */
 using Android.Runtime;
-using AndroidX.Camera.View;
 using Stubs;
 using Xunit;
 
