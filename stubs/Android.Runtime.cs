@@ -111,11 +111,7 @@ public static class JNIEnv {
 
 	public static IntPtr CallObjectMethod (IntPtr handle, IntPtr methodId, params JValue [] args) => Vm.NewRef (Call (handle, methodId, args));
 
-	static object? Call (IntPtr handle, IntPtr methodId, JValue [] args)
-	{
-		var target = Vm.Deref (handle);
-		return Vm.Guard (() => Vm.Invoke (target, Vm.MethodKey (methodId), Arguments (args)));
-	}
+	static object? Call (IntPtr handle, IntPtr methodId, JValue [] args) => Vm.Call (handle, Vm.MethodKey (methodId), Arguments (args));
 
 	public static IntPtr ToLocalJniHandle (IJavaObject? value) => value == null ? IntPtr.Zero : Vm.NewRef (Vm.Deref (value.Handle));
 

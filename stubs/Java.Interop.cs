@@ -73,12 +73,8 @@ public class JniPeerMembers {
 	public unsafe void InvokeAbstractVoidMethod (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) =>
 		Invoke (encodedMember, self, parameters);
 
-	static unsafe object? Invoke (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters)
-	{
-		var target = Vm.Deref (((IJavaObject) self).Handle);
-		var args = Arguments (encodedMember, parameters);
-		return Vm.Guard (() => Vm.Invoke (target, encodedMember, args));
-	}
+	static unsafe object? Invoke (string encodedMember, IJavaPeerable self, JniArgumentValue* parameters) =>
+		Vm.Call (((IJavaObject) self).Handle, encodedMember, Arguments (encodedMember, parameters));
 
 	static unsafe object? [] Arguments (string encodedMember, JniArgumentValue* parameters)
 	{

@@ -36,7 +36,7 @@ public class Object : IJavaObject, IJavaPeerable {
 
 	public override string? ToString () => (string?) CallJava ("toString.()Ljava/lang/String;");
 
-	internal object? CallJava (string member, params object? [] args) => Vm.Guard (() => Vm.Invoke (Vm.Deref (Handle), member, args));
+	internal object? CallJava (string member, params object? [] args) => Vm.Call (Handle, member, args);
 
 	public static T? GetObject<T> (IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject =>
 		(T?) GetObject (handle, transfer, typeof (T));
@@ -82,7 +82,7 @@ public class Throwable : Exception, IJavaObject, IJavaPeerable {
 	public IntPtr Handle { get; }
 
 	/// <summary>The Java message.</summary>
-	public override string Message => (string?) Vm.Guard (() => Vm.Invoke (Vm.Deref (Handle), "getMessage.()Ljava/lang/String;")) ?? "";
+	public override string Message => (string?) Vm.Call (Handle, "getMessage.()Ljava/lang/String;") ?? "";
 
-	public override string ToString () => (string) Vm.Guard (() => Vm.Invoke (Vm.Deref (Handle), "toString.()Ljava/lang/String;"))!;
+	public override string ToString () => (string) Vm.Call (Handle, "toString.()Ljava/lang/String;")!;
 }

@@ -165,6 +165,9 @@ public static class Vm {
 		return m (self, args);
 	}
 
+	/// <summary>A virtual call on the object behind a reference, made for a managed caller.</summary>
+	public static object? Call (IntPtr handle, string key, params object? [] args) => Guard (() => Invoke (Deref (handle), key, args));
+
 	public static object? InvokeStatic (string className, string key, params object? [] args)
 	{
 		var c = FindClass (className);
