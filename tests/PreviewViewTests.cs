@@ -6,6 +6,7 @@
 using Android.Runtime;
 using Stubs;
 using Xunit;
+using static AndroidX.Camera.View.Tests.Host;
 
 namespace AndroidX.Camera.View.Tests;
 
@@ -17,18 +18,8 @@ public class PreviewViewTests {
 			.Methods ["<init>.()V"] = (s, a) => null;
 	}
 
-	static PreviewView NewView ()
-	{
-		var c = JNIEnv.FindClass ("androidx/camera/view/PreviewView");
-		var handle = JNIEnv.NewObject (c, JNIEnv.GetMethodID (c, "<init>", "()V"));
-		return Java.Lang.Object.GetObject<PreviewView> (handle, JniHandleOwnership.TransferLocalRef)!;
-	}
-
-	static void Layout (PreviewView view, int width, int height)
-	{
-		var id = JNIEnv.GetMethodID (JNIEnv.GetObjectClass (view.Handle), "layout", "(IIII)V");
-		JNIEnv.CallVoidMethod (view.Handle, id, new JValue (0), new JValue (0), new JValue (width), new JValue (height));
-	}
+	static PreviewView NewView () =>
+		Java.Lang.Object.GetObject<PreviewView> (NewJava ("androidx/camera/view/PreviewView"), JniHandleOwnership.TransferLocalRef)!;
 
 	[Fact]
 	public void ScaleType_ConstantsValueOfValuesAndRoundTrip ()
@@ -76,10 +67,8 @@ public class PreviewViewTests {
 		var view = NewView ();
 		Assert.Null (view.Controller);
 
-		var c = JNIEnv.FindClass ("com/example/app/AppCameraController");
-		var javaController = JNIEnv.NewObject (c, JNIEnv.GetMethodID (c, "<init>", "()V"));
-		var id = JNIEnv.GetMethodID (JNIEnv.FindClass ("androidx/camera/view/PreviewView"), "setController", "(Landroidx/camera/view/CameraController;)V");
-		JNIEnv.CallVoidMethod (view.Handle, id, new JValue (javaController));
+		var javaController = NewJava ("com/example/app/AppCameraController");
+		CallJava (view, "setController", "(Landroidx/camera/view/CameraController;)V", new JValue (javaController));
 		var wrapped = view.Controller;
 		Assert.Equal ("CameraControllerInvoker", wrapped!.GetType ().Name);
 		Assert.Same (Vm.Deref (javaController), Vm.Deref (wrapped.Handle));
@@ -100,7 +89,7 @@ public class PreviewViewTests {
 		Assert.Null (view.Bitmap);
 		Assert.Null (view.ViewPort);
 
-		Layout (view, 640, 480);
+		CallJava (view, "layout", "(IIII)V", new JValue (0), new JValue (0), new JValue (640), new JValue (480));
 		var bitmap = view.Bitmap!;
 		Assert.Equal ((640, 480), (bitmap.Width, bitmap.Height));
 		Assert.Equal (0, view.ViewPort!.Rotation);

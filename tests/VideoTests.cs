@@ -7,6 +7,7 @@ using Android.Runtime;
 using AndroidX.Camera.View.Video;
 using Stubs;
 using Xunit;
+using static AndroidX.Camera.View.Tests.Host;
 
 namespace AndroidX.Camera.View.Tests;
 
@@ -29,15 +30,6 @@ public class VideoTests {
 			received.Add ((self, method, args));
 		return null;
 	}
-
-	static IntPtr NewJava (string className)
-	{
-		var c = JNIEnv.FindClass (className);
-		return JNIEnv.NewObject (c, JNIEnv.GetMethodID (c, "<init>", "()V"));
-	}
-
-	static IntPtr CallJava (Java.Lang.Object target, string name, string signature, params JValue [] args) =>
-		JNIEnv.CallObjectMethod (target.Handle, JNIEnv.GetMethodID (JNIEnv.GetObjectClass (target.Handle), name, signature), args);
 
 	static OutputFileResults NewResults () =>
 		Java.Lang.Object.GetObject<OutputFileResults> (NewJava ("androidx/camera/view/video/OutputFileResults"), JniHandleOwnership.TransferLocalRef)!;
