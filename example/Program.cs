@@ -51,8 +51,11 @@ var location = new Location ("gps") { Latitude = 48.8584, Longitude = 2.2945 };
 var metadata = Metadata.InvokeBuilder ().SetLocation (location)!.Build ();
 Console.WriteLine ($"Java-built {metadata.GetType ().Name}: location {metadata.Location!.Latitude}, {metadata.Location.Longitude}");
 var builder = new AppBuilder ();
-var built = JNIEnv.CallObjectMethod (builder.Handle, JNIEnv.GetMethodID (JNIEnv.GetObjectClass (builder.Handle), "build", "()Landroidx/camera/view/video/Metadata;"));
-Console.WriteLine ($"Java called build() on the C# builder: {Java.Lang.Object.GetObject<Metadata> (built, JniHandleOwnership.TransferLocalRef)!.GetType ().Name}");
+var chained = CallJava (builder.Handle, "setLocation", "(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;", new JValue (location));
+var built = CallJava (chained, "build", "()Landroidx/camera/view/video/Metadata;");
+var csharpBuilt = Java.Lang.Object.GetObject<Metadata> (built, JniHandleOwnership.DoNotTransfer)!;
+var javaLocation = Java.Lang.Object.GetObject<Location> (CallJava (built, "getLocation", "()Landroid/location/Location;"), JniHandleOwnership.TransferLocalRef);
+Console.WriteLine ($"Java called setLocation, build, getLocation on the C# builder and {csharpBuilt.GetType ().Name}: location {javaLocation!.Latitude}, {javaLocation.Longitude}");
 
 // 7, 8. Saved-video callbacks both ways.
 var results = Java.Lang.Object.GetObject<OutputFileResults> (NewJava ("androidx/camera/view/video/OutputFileResults"), JniHandleOwnership.TransferLocalRef)!;
@@ -71,20 +74,29 @@ static IntPtr NewJava (string className)
 	return JNIEnv.NewObject (c, JNIEnv.GetMethodID (c, "<init>", "()V"));
 }
 
+static IntPtr CallJava (IntPtr target, string name, string signature, params JValue [] args) =>
+	JNIEnv.CallObjectMethod (target, JNIEnv.GetMethodID (JNIEnv.GetObjectClass (target), name, signature), args);
+
 static object? Print (string line)
 {
 	Console.WriteLine (line);
 	return null;
 }
 
-class AppMetadata () : Metadata (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
-	public override Location? Location => null;
+class AppMetadata (Location? location) : Metadata (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
+	public override Location? Location => location;
 }
 
 class AppBuilder () : Metadata.Builder (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
-	public override Metadata.Builder SetLocation (Location? p0) => this;
+	Location? location;
 
-	public override Metadata Build () => new AppMetadata ();
+	public override Metadata.Builder SetLocation (Location? p0)
+	{
+		location = p0;
+		return this;
+	}
+
+	public override Metadata Build () => new AppMetadata (location);
 }
 
 class AppCallback : Java.Lang.Object, IOnVideoSavedCallback {
