@@ -7,6 +7,7 @@ using Android.Runtime;
 using AndroidX.Camera.View;
 using AndroidX.Camera.View.Video;
 using Stubs;
+using static AndroidX.Camera.View.Tests.Host;
 
 const string ToString = "toString.()Ljava/lang/String;";
 
@@ -35,14 +36,12 @@ Console.WriteLine ($"after SetImplementationMode: {view.GetImplementationMode ()
 
 // 3. Controller: the app's Java controller, set through Java, read back through the binding.
 Console.WriteLine ($"controller on a new view: {view.Controller?.ToString () ?? "null"}");
-var setController = JNIEnv.GetMethodID (JNIEnv.GetObjectClass (view.Handle), "setController", "(Landroidx/camera/view/CameraController;)V");
-JNIEnv.CallVoidMethod (view.Handle, setController, new JValue (NewJava ("com/example/app/AppCameraController")));
+CallJava (view, "setController", "(Landroidx/camera/view/CameraController;)V", new JValue (NewJava ("com/example/app/AppCameraController")));
 Console.WriteLine ($"controller: {view.Controller} as {view.Controller!.GetType ().Name}");
 
 // 4. Frame and view data, before and after the host lays the view out.
 Console.WriteLine ($"before layout: bitmap {view.Bitmap?.ToString () ?? "null"}, viewport {view.ViewPort?.ToString () ?? "null"}");
-JNIEnv.CallVoidMethod (view.Handle, JNIEnv.GetMethodID (JNIEnv.GetObjectClass (view.Handle), "layout", "(IIII)V"),
-	new JValue (0), new JValue (0), new JValue (1280), new JValue (720));
+CallJava (view, "layout", "(IIII)V", new JValue (0), new JValue (0), new JValue (1280), new JValue (720));
 Console.WriteLine ($"bitmap {view.Bitmap!.Width}x{view.Bitmap.Height}, viewport rotation {view.ViewPort!.Rotation}, GetViewPort(1) rotation {view.GetViewPort (1).Rotation}");
 Console.WriteLine ($"metering {view.MeteringPointFactory}, transform {view.OutputTransform}, stream state {view.PreviewStreamState}, surface provider {view.SurfaceProvider!.GetType ().Name}");
 
@@ -51,10 +50,9 @@ var location = new Location ("gps") { Latitude = 48.8584, Longitude = 2.2945 };
 var metadata = Metadata.InvokeBuilder ().SetLocation (location)!.Build ();
 Console.WriteLine ($"Java-built {metadata.GetType ().Name}: location {metadata.Location!.Latitude}, {metadata.Location.Longitude}");
 var builder = new AppBuilder ();
-var chained = CallJava (builder.Handle, "setLocation", "(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;", new JValue (location));
-var built = CallJava (chained, "build", "()Landroidx/camera/view/video/Metadata;");
-var csharpBuilt = Java.Lang.Object.GetObject<Metadata> (built, JniHandleOwnership.DoNotTransfer)!;
-var javaLocation = Java.Lang.Object.GetObject<Location> (CallJava (built, "getLocation", "()Landroid/location/Location;"), JniHandleOwnership.TransferLocalRef);
+var chained = Java.Lang.Object.GetObject<Metadata.Builder> (CallJava (builder, "setLocation", "(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;", new JValue (location)), JniHandleOwnership.TransferLocalRef)!;
+var csharpBuilt = Java.Lang.Object.GetObject<Metadata> (CallJava (chained, "build", "()Landroidx/camera/view/video/Metadata;"), JniHandleOwnership.TransferLocalRef)!;
+var javaLocation = Java.Lang.Object.GetObject<Location> (CallJava (csharpBuilt, "getLocation", "()Landroid/location/Location;"), JniHandleOwnership.TransferLocalRef);
 Console.WriteLine ($"Java called setLocation, build, getLocation on the C# builder and {csharpBuilt.GetType ().Name}: location {javaLocation!.Latitude}, {javaLocation.Longitude}");
 
 // 7, 8. Saved-video callbacks both ways.
@@ -63,19 +61,8 @@ var callback = Java.Lang.Object.GetObject<IOnVideoSavedCallback> (NewJava ("com/
 callback.OnError (2, "no space", new Java.Lang.Throwable ("disk full"));
 callback.OnVideoSaved (results);
 var managed = new AppCallback ();
-var onError = JNIEnv.GetMethodID (JNIEnv.GetObjectClass (managed.Handle), "onError", "(ILjava/lang/String;Ljava/lang/Throwable;)V");
-JNIEnv.CallVoidMethod (managed.Handle, onError, new JValue (2), new JValue (JNIEnv.NewString ("no space")), new JValue (new Java.Lang.Throwable ("disk full")));
-var onSaved = JNIEnv.GetMethodID (JNIEnv.GetObjectClass (managed.Handle), "onVideoSaved", "(Landroidx/camera/view/video/OutputFileResults;)V");
-JNIEnv.CallVoidMethod (managed.Handle, onSaved, new JValue (results));
-
-static IntPtr NewJava (string className)
-{
-	var c = JNIEnv.FindClass (className);
-	return JNIEnv.NewObject (c, JNIEnv.GetMethodID (c, "<init>", "()V"));
-}
-
-static IntPtr CallJava (IntPtr target, string name, string signature, params JValue [] args) =>
-	JNIEnv.CallObjectMethod (target, JNIEnv.GetMethodID (JNIEnv.GetObjectClass (target), name, signature), args);
+CallJava (managed, "onError", "(ILjava/lang/String;Ljava/lang/Throwable;)V", new JValue (2), new JValue (JNIEnv.NewString ("no space")), new JValue (new Java.Lang.Throwable ("disk full")));
+CallJava (managed, "onVideoSaved", "(Landroidx/camera/view/video/OutputFileResults;)V", new JValue (results));
 
 static object? Print (string line)
 {

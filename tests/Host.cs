@@ -1,6 +1,6 @@
 /*
- * The host app's part in the tests: making Java objects and calling Java methods over JNI, as the
- * app's Java code and layout inflater would.
+ * The host app's part in the tests and the example: making Java objects and calling Java methods
+ * over JNI, as the app's Java code and layout inflater would.
  */
 using Android.Runtime;
 
