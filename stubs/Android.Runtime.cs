@@ -73,6 +73,8 @@ public static class JNIEnv {
 
 	public static IntPtr NewGlobalRef (IntPtr handle) => Vm.NewRef (Vm.Deref (handle));
 
+	public static void DeleteGlobalRef (IntPtr handle) => Vm.DeleteRef (handle);
+
 	public static IntPtr GetObjectClass (IntPtr handle) => Vm.NewRef (Vm.ClassOf (Vm.Deref (handle)!));
 
 	public static bool IsInstanceOf (IntPtr handle, IntPtr classRef) =>

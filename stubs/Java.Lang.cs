@@ -12,7 +12,7 @@ using Stubs;
 namespace Java.Lang;
 
 [Register ("java/lang/Object", DoNotGenerateAcw = true)]
-public class Object : IJavaObject, IJavaPeerable {
+public class Object : IJavaObject, IJavaPeerable, IDisposable {
 	static readonly JniPeerMembers _members = new XAPeerMembers ("java/lang/Object", typeof (Object));
 
 	/// <summary>
@@ -35,6 +35,11 @@ public class Object : IJavaObject, IJavaPeerable {
 	protected virtual Type ThresholdType => _members.ManagedPeerType;
 
 	public override string? ToString () => (string?) CallJava ("toString.()Ljava/lang/String;");
+
+	public void Dispose () => Dispose (true);
+
+	/// <summary>Releases this peer's reference to its Java object.</summary>
+	protected virtual void Dispose (bool disposing) => Vm.DeleteRef (Handle);
 
 	internal object? CallJava (string member, params object? [] args) => Vm.Call (Handle, member, args);
 

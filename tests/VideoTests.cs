@@ -101,6 +101,10 @@ public class VideoTests {
 			Assert.Equal ([3, "not saved", Vm.Deref (throwable.Handle)], calls [0].Args);
 			Assert.Equal ([Vm.Deref (results.Handle)], calls [1].Args);
 		}
+		var cls = Vm.FindClass ("com/example/app/RecordingCallback");
+		int classRefs = Vm.LiveReferencesTo (cls);
+		((Java.Lang.Object) callback).Dispose ();
+		Assert.Equal (classRefs - 1, Vm.LiveReferencesTo (cls));
 	}
 
 	[Fact]

@@ -64,6 +64,15 @@ internal class IOnVideoSavedCallbackInvoker : global::Java.Lang.Object, global::
 		JNIEnv.DeleteLocalRef (c);
 	}
 
+	protected override void Dispose (bool disposing)
+	{
+		// Frees the global class reference taken in the constructor.
+		if (class_ref != IntPtr.Zero)
+			JNIEnv.DeleteGlobalRef (class_ref);
+		class_ref = IntPtr.Zero;
+		base.Dispose (disposing);
+	}
+
 	/// <summary>
 	/// Created on first request and then reused; the static field keeps the delegate alive while
 	/// native code may hold it.
