@@ -1,6 +1,6 @@
 /*
- * Jobs 1-4: the preview view's enums, controller and frame data, through the binding's public
- * API on the stand-in host. Each test does the host's part: it makes the Java PreviewView as the
+ * The preview view's enums, controller and frame data, through the binding's public API on the
+ * stand-in host. Each test does the host's part: it makes the Java PreviewView as the
  * layout inflater would, wraps its handle and, where needed, lays it out.
  */
 using Android.Runtime;

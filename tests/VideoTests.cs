@@ -1,6 +1,6 @@
 /*
- * Jobs 5-8: recording metadata built in Java and subclassed in C#, and saved-video callbacks
- * called in both directions, through the binding on the stand-in host.
+ * Recording metadata built in Java and subclassed in C#, and saved-video callbacks called in
+ * both directions, through the binding on the stand-in host.
  */
 using Android.Locations;
 using Android.Runtime;
