@@ -312,7 +312,7 @@ public sealed class PreviewView : global::Android.Widget.FrameLayout {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null controller is sent as a zero handle, so Java receives null; otherwise the
 				// wrapper's existing handle is passed without creating a new reference.
-				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : ((global::Java.Lang.Object) value).Handle);
+				__args [0] = new JniArgumentValue ((value == null) ? IntPtr.Zero : value.Handle);
 				_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 			} finally {
 				// Keeps the managed wrapper reachable until the Java call returns, so it cannot be
@@ -425,7 +425,7 @@ public sealed class PreviewView : global::Android.Widget.FrameLayout {
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			// The C# parameter type is not nullable, but a null still goes to Java as a zero
 			// handle rather than being rejected here.
-			__args [0] = new JniArgumentValue ((implementationMode == null) ? IntPtr.Zero : ((global::Java.Lang.Object) implementationMode).Handle);
+			__args [0] = new JniArgumentValue ((implementationMode == null) ? IntPtr.Zero : implementationMode.Handle);
 			_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 		} finally {
 			// Keeps the enum wrapper alive until the Java call has used its handle.
@@ -441,7 +441,7 @@ public sealed class PreviewView : global::Android.Widget.FrameLayout {
 			JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 			// Like SetImplementationMode, null goes through as a zero handle and is not checked
 			// here.
-			__args [0] = new JniArgumentValue ((scaleType == null) ? IntPtr.Zero : ((global::Java.Lang.Object) scaleType).Handle);
+			__args [0] = new JniArgumentValue ((scaleType == null) ? IntPtr.Zero : scaleType.Handle);
 			_members.InstanceMethods.InvokeAbstractVoidMethod (__id, this, __args);
 		} finally {
 			GC.KeepAlive (scaleType);

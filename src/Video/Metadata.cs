@@ -211,7 +211,7 @@ public abstract class Metadata : global::Java.Lang.Object {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null location goes to Java as a zero handle; the returned builder is wrapped
 				// separately and may be the same Java object as this one.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
+				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.Metadata.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
