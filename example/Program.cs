@@ -77,9 +77,9 @@ class AppMetadata (Location? location) : Metadata (IntPtr.Zero, JniHandleOwnersh
 class AppBuilder () : Metadata.Builder (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
 	Location? location;
 
-	public override Metadata.Builder SetLocation (Location? p0)
+	public override Metadata.Builder SetLocation (Location? location)
 	{
-		location = p0;
+		this.location = location;
 		return this;
 	}
 
@@ -87,7 +87,7 @@ class AppBuilder () : Metadata.Builder (IntPtr.Zero, JniHandleOwnership.DoNotTra
 }
 
 class AppCallback : Java.Lang.Object, IOnVideoSavedCallback {
-	public void OnError (int p0, string? p1, Java.Lang.Throwable? p2) => Console.WriteLine ($"C# OnError({p0}, {p1}, {p2})");
+	public void OnError (int errorCode, string? message, Java.Lang.Throwable? cause) => Console.WriteLine ($"C# OnError({errorCode}, {message}, {cause})");
 
-	public void OnVideoSaved (OutputFileResults? p0) => Console.WriteLine ($"C# OnVideoSaved({p0})");
+	public void OnVideoSaved (OutputFileResults? outputFileResults) => Console.WriteLine ($"C# OnVideoSaved({outputFileResults})");
 }

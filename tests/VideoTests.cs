@@ -53,9 +53,9 @@ public class VideoTests {
 	class AppBuilder () : Metadata.Builder (IntPtr.Zero, JniHandleOwnership.DoNotTransfer) {
 		public Location? Stored;
 
-		public override Metadata.Builder SetLocation (Location? p0)
+		public override Metadata.Builder SetLocation (Location? location)
 		{
-			Stored = p0;
+			Stored = location;
 			return this;
 		}
 
@@ -118,9 +118,9 @@ public class VideoTests {
 	class AppCallback : Java.Lang.Object, IOnVideoSavedCallback {
 		public readonly List<object?> Calls = new ();
 
-		public void OnError (int p0, string? p1, Java.Lang.Throwable? p2) => Calls.AddRange ([p0, p1, p2]);
+		public void OnError (int errorCode, string? message, Java.Lang.Throwable? cause) => Calls.AddRange ([errorCode, message, cause]);
 
-		public void OnVideoSaved (OutputFileResults? p0) => Calls.Add (p0);
+		public void OnVideoSaved (OutputFileResults? outputFileResults) => Calls.Add (outputFileResults);
 	}
 
 	[Fact]

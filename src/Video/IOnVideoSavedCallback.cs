@@ -14,9 +14,9 @@ public partial interface IOnVideoSavedCallback : IJavaObject, IJavaPeerable {
 
 	/// <java-name>onError</java-name>
 	[global::Android.Runtime.Register ("onError", "(ILjava/lang/String;Ljava/lang/Throwable;)V", "GetOnError_ILjava_lang_String_Ljava_lang_Throwable_Handler:AndroidX.Camera.View.Video.IOnVideoSavedCallbackInvoker, AndroidX.Camera.View")]
-	void OnError (int p0, string? p1, global::Java.Lang.Throwable? p2);
+	void OnError (int errorCode, string? message, global::Java.Lang.Throwable? cause);
 
 	/// <java-name>onVideoSaved</java-name>
 	[global::Android.Runtime.Register ("onVideoSaved", "(Landroidx/camera/view/video/OutputFileResults;)V", "GetOnVideoSaved_Landroidx_camera_view_video_OutputFileResults_Handler:AndroidX.Camera.View.Video.IOnVideoSavedCallbackInvoker, AndroidX.Camera.View")]
-	void OnVideoSaved (global::AndroidX.Camera.View.Video.OutputFileResults? p0);
+	void OnVideoSaved (global::AndroidX.Camera.View.Video.OutputFileResults? outputFileResults);
 }

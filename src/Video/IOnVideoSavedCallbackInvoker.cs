@@ -89,19 +89,19 @@ internal class IOnVideoSavedCallbackInvoker : global::Java.Lang.Object, global::
 		return cb_onError_ILjava_lang_String_Ljava_lang_Throwable_;
 	}
 
-	static void n_OnError_ILjava_lang_String_Ljava_lang_Throwable_(IntPtr jnienv, IntPtr native__this, int p0, IntPtr native_p1, IntPtr native_p2)
+	static void n_OnError_ILjava_lang_String_Ljava_lang_Throwable_(IntPtr jnienv, IntPtr native__this, int errorCode, IntPtr native_message, IntPtr native_cause)
 	{
-		// DoNotTransfer on every handle because they belong to the Java caller; p1 is copied into
-		// a managed string and p2 is only wrapped, not owned.
+		// DoNotTransfer on every handle because they belong to the Java caller; message is copied
+		// into a managed string and cause is only wrapped, not owned.
 		var __this = global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.IOnVideoSavedCallback>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-		var p1 = global::Android.Runtime.JNIEnv.GetString(native_p1, JniHandleOwnership.DoNotTransfer)!;
-		var p2 = global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable>(native_p2, JniHandleOwnership.DoNotTransfer)!;
-		__this.OnError(p0, p1, p2);
+		var message = global::Android.Runtime.JNIEnv.GetString(native_message, JniHandleOwnership.DoNotTransfer)!;
+		var cause = global::Java.Lang.Object.GetObject<global::Java.Lang.Throwable>(native_cause, JniHandleOwnership.DoNotTransfer)!;
+		__this.OnError(errorCode, message, cause);
 	}
 #pragma warning restore 0169
 
 	IntPtr id_onError_ILjava_lang_String_Ljava_lang_Throwable_;
-	public unsafe void OnError(int p0, string? p1, global::Java.Lang.Throwable? p2)
+	public unsafe void OnError(int errorCode, string? message, global::Java.Lang.Throwable? cause)
 	{
 		// The method ID is cached per invoker instance, so only the first OnError call on each
 		// instance pays for the lookup.
@@ -109,14 +109,14 @@ internal class IOnVideoSavedCallbackInvoker : global::Java.Lang.Object, global::
 			id_onError_ILjava_lang_String_Ljava_lang_Throwable_ = JNIEnv.GetMethodID(class_ref, "onError", "(ILjava/lang/String;Ljava/lang/Throwable;)V");
 		// The managed string becomes a Java local reference for this call only and is deleted once
 		// the call has returned.
-		IntPtr native_p1 = JNIEnv.NewString(p1);
+		IntPtr native_message = JNIEnv.NewString(message);
 		JValue* __args = stackalloc JValue[3];
-		__args[0] = new JValue(p0);
-		__args[1] = new JValue(native_p1);
-		// p2 is passed by its existing handle, so no new reference needs freeing.
-		__args[2] = new JValue(p2);
+		__args[0] = new JValue(errorCode);
+		__args[1] = new JValue(native_message);
+		// cause is passed by its existing handle, so no new reference needs freeing.
+		__args[2] = new JValue(cause);
 		JNIEnv.CallVoidMethod(Handle, id_onError_ILjava_lang_String_Ljava_lang_Throwable_, __args);
-		JNIEnv.DeleteLocalRef(native_p1);
+		JNIEnv.DeleteLocalRef(native_message);
 	}
 
 	static Delegate? cb_onVideoSaved_Landroidx_camera_view_video_OutputFileResults_;
@@ -128,25 +128,26 @@ internal class IOnVideoSavedCallbackInvoker : global::Java.Lang.Object, global::
 		return cb_onVideoSaved_Landroidx_camera_view_video_OutputFileResults_;
 	}
 
-	static void n_OnVideoSaved_Landroidx_camera_view_video_OutputFileResults_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+	static void n_OnVideoSaved_Landroidx_camera_view_video_OutputFileResults_(IntPtr jnienv, IntPtr native__this, IntPtr native_outputFileResults)
 	{
 		// Same non-owning resolution as the error handler; the results object is wrapped and
 		// forwarded unchanged.
 		var __this = global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.IOnVideoSavedCallback>(jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-		var p0 = global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.OutputFileResults>(native_p0, JniHandleOwnership.DoNotTransfer)!;
-		__this.OnVideoSaved(p0);
+		var outputFileResults = global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.OutputFileResults>(native_outputFileResults, JniHandleOwnership.DoNotTransfer)!;
+		__this.OnVideoSaved(outputFileResults);
 	}
 #pragma warning restore 0169
 
 	IntPtr id_onVideoSaved_Landroidx_camera_view_video_OutputFileResults_;
-	public unsafe void OnVideoSaved(global::AndroidX.Camera.View.Video.OutputFileResults? p0)
+	public unsafe void OnVideoSaved(global::AndroidX.Camera.View.Video.OutputFileResults? outputFileResults)
 	{
 		// Cached per instance like the onError ID.
 		if (id_onVideoSaved_Landroidx_camera_view_video_OutputFileResults_ == IntPtr.Zero)
 			id_onVideoSaved_Landroidx_camera_view_video_OutputFileResults_ = JNIEnv.GetMethodID(class_ref, "onVideoSaved", "(Landroidx/camera/view/video/OutputFileResults;)V");
 		JValue* __args = stackalloc JValue[1];
-		// p0 goes to Java by its existing handle, so nothing needs freeing afterwards.
-		__args[0] = new JValue(p0);
+		// outputFileResults goes to Java by its existing handle, so nothing needs freeing
+		// afterwards.
+		__args[0] = new JValue(outputFileResults);
 		JNIEnv.CallVoidMethod(Handle, id_onVideoSaved_Landroidx_camera_view_video_OutputFileResults_, __args);
 	}
 

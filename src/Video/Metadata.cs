@@ -124,20 +124,20 @@ public abstract class Metadata : global::Java.Lang.Object {
 			return cb_setLocation_Landroid_location_Location_;
 		}
 
-		static IntPtr n_SetLocation_Landroid_location_Location_ (IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
+		static IntPtr n_SetLocation_Landroid_location_Location_ (IntPtr jnienv, IntPtr native__this, IntPtr native_location)
 		{
 			var __this = global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.Metadata.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
 			// The location is only wrapped, not owned; the Java caller keeps its reference.
-			var p0 = global::Java.Lang.Object.GetObject<global::Android.Locations.Location> (native_p0, JniHandleOwnership.DoNotTransfer)!;
+			var location = global::Java.Lang.Object.GetObject<global::Android.Locations.Location> (native_location, JniHandleOwnership.DoNotTransfer)!;
 			// Returns whatever builder SetLocation produced, so a subclass that returns this lets
 			// chained setLocation calls made from Java keep working.
-			return JNIEnv.ToLocalJniHandle (__this.SetLocation (p0));
+			return JNIEnv.ToLocalJniHandle (__this.SetLocation (location));
 		}
 #pragma warning restore 0169
 
 		/// <java-name>setLocation</java-name>
 		[global::Android.Runtime.Register ("setLocation", "(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;", "GetSetLocation_Landroid_location_Location_Handler")]
-		public abstract global::AndroidX.Camera.View.Video.Metadata.Builder? SetLocation (global::Android.Locations.Location? p0);
+		public abstract global::AndroidX.Camera.View.Video.Metadata.Builder? SetLocation (global::Android.Locations.Location? location);
 
 		internal static IntPtr class_ref {
 			get {
@@ -204,19 +204,19 @@ public abstract class Metadata : global::Java.Lang.Object {
 		}
 
 		[global::Android.Runtime.Register ("setLocation", "(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;", "GetSetLocation_Landroid_location_Location_Handler")]
-		public override unsafe global::AndroidX.Camera.View.Video.Metadata.Builder? SetLocation (global::Android.Locations.Location? p0)
+		public override unsafe global::AndroidX.Camera.View.Video.Metadata.Builder? SetLocation (global::Android.Locations.Location? location)
 		{
 			const string __id = "setLocation.(Landroid/location/Location;)Landroidx/camera/view/video/Metadata$Builder;";
 			try {
 				JniArgumentValue* __args = stackalloc JniArgumentValue [1];
 				// A null location goes to Java as a zero handle; the returned builder is wrapped
 				// separately and may be the same Java object as this one.
-				__args [0] = new JniArgumentValue ((p0 == null) ? IntPtr.Zero : p0.Handle);
+				__args [0] = new JniArgumentValue ((location == null) ? IntPtr.Zero : location.Handle);
 				var __rm = _members.InstanceMethods.InvokeAbstractObjectMethod (__id, this, __args);
 				return global::Java.Lang.Object.GetObject<global::AndroidX.Camera.View.Video.Metadata.Builder> (__rm.Handle, JniHandleOwnership.TransferLocalRef);
 			} finally {
 				// Keeps the location wrapper reachable until setLocation has returned.
-				GC.KeepAlive (p0);
+				GC.KeepAlive (location);
 			}
 		}
 
